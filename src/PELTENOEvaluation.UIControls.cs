@@ -1,0 +1,68 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+public sealed class WaitPanel : UserControl
+{
+    private System.ComponentModel.IContainer components;
+    internal Label StatusLabel;
+    internal ProgressBar LoadingBar;
+    private Label Label2;
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (this.components != null))
+        {
+            this.components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    /// <summary>
+    /// In Marquee style the bar animates continuously, so Maximum and Step have no visible effect.
+    /// </summary>
+    private void InitializeComponent()
+    {
+        ComponentResourceManager manager = new ComponentResourceManager(typeof(WaitPanel));
+        this.StatusLabel = new Label();
+        this.LoadingBar = new ProgressBar();
+        this.Label2 = new Label();
+        base.SuspendLayout();
+        this.StatusLabel.AutoSize = true;
+        this.StatusLabel.BackColor = Color.Transparent;
+        this.StatusLabel.Location = new Point(0x89, 0x17);
+        this.StatusLabel.Name = "Label1";
+        this.StatusLabel.Size = new Size(0, 13);
+        this.StatusLabel.TabIndex = 5;
+        this.LoadingBar.Location = new Point(6, 0x3b);
+        this.LoadingBar.MarqueeAnimationSpeed = 500;
+        this.LoadingBar.Maximum = 0x1f;
+        this.LoadingBar.Name = "ProgressBar1";
+        this.LoadingBar.Size = new Size(0x156, 0x17);
+        this.LoadingBar.Step = 1;
+        this.LoadingBar.Style = ProgressBarStyle.Marquee;
+        this.LoadingBar.TabIndex = 4;
+        this.Label2.AutoSize = true;
+        this.Label2.BackColor = Color.Transparent;
+        this.Label2.Location = new Point(0x19, 0x17);
+        this.Label2.Name = "Label2";
+        this.Label2.Size = new Size(0x70, 13);
+        this.Label2.TabIndex = 3;
+        this.Label2.Text = "Refreshing Tags...";
+        base.AutoScaleDimensions = new SizeF(6f, 13f);
+        base.AutoScaleMode = AutoScaleMode.Font;
+        this.BackColor = SystemColors.ControlDark;
+        this.BackgroundImage = (Image) manager.GetObject("$this.BackgroundImage");
+        this.BackgroundImageLayout = ImageLayout.Stretch;
+        this.BorderStyle = BorderStyle.FixedSingle;
+        base.Controls.Add(this.StatusLabel);
+        base.Controls.Add(this.LoadingBar);
+        base.Controls.Add(this.Label2);
+        base.Name = "SpinningRefresher";
+        base.Size = new Size(0x162, 0x83);
+        base.ResumeLayout(false);
+        base.PerformLayout();
+    }
+}
