@@ -397,6 +397,7 @@ using System;
     private System.Windows.Forms.ToolStripButton tsbNoSmoothing;
     private System.Windows.Forms.Timer timerDoubleClick;
     private System.Windows.Forms.ToolTip tipMainForm;
+    private const System.Single ZoomStep = 0.1f;
     public MainForm() {
     // InitializeComponent creates every control this constructor touches, so it must stay first;
     // any control access moved above it throws NullReferenceException.
@@ -506,6 +507,38 @@ using System;
     /// </summary>
     ~MainForm() {
     RenderEngineInterop.CloseEngine();
+    }
+    /// <summary>
+    /// Starts the engine on the display panel once the form has its handles.
+    /// </summary>
+    private void MainForm_Load(System.Object sender, System.EventArgs e) {
+    RenderEngineInterop.InitializeEngine(pnlMainDisp.Handle, 0, 0, pnlMainDisp.Width, pnlMainDisp.Height);
+    }
+    private void tsbExit_Click(System.Object sender, System.EventArgs e) {
+    Close();
+    }
+    /// <summary>
+    /// GetThumbnailImage asks this whether to stop early; it never does.
+    /// </summary>
+    public System.Boolean ThumbnailAbort() {
+    return false;
+    }
+    /// <summary>
+    /// Serves MouseEnter and MouseWheel alike, so it reads no wheel data: it only gives the display
+    /// panel the focus, so the wheel goes to it.
+    /// </summary>
+    private void pnlMainDisp_MouseActivate(System.Object sender, System.EventArgs e) {
+    pnlMainDisp.Focus();
+    }
+    /// <summary>
+    /// Each wheel notch changes m_zoom by ZoomStep, kept within MinScale..MaxScale, and the preview
+    /// picture is resized to match.
+    /// </summary>
+    private void pnlPreview_MouseWheel(System.Object sender, System.Windows.Forms.MouseEventArgs e) {
+    m_zoom = System.Math.Max(MinScale, System.Math.Min(MaxScale, m_zoom + ZoomStep * e.Delta / 120f));
+    if (Oimage != null) {
+    pbxPreview.Size = new System.Drawing.Size((System.Int32) (Oimage.Width * m_zoom), (System.Int32) (Oimage.Height * m_zoom));
+    }
     }
     /// <summary>
     /// Disposes resources used by the form.
