@@ -512,7 +512,46 @@ using System;
     /// Starts the engine on the display panel once the form has its handles.
     /// </summary>
     private void MainForm_Load(System.Object sender, System.EventArgs e) {
+    // The ruler takes its height from the display panel's container before the engine is given
+    // the panel's size.
+    m_ruler = new RulerControl();
+    m_ruler.Dock = System.Windows.Forms.DockStyle.Top;
+    pnlMainDisp.Parent.Controls.Add(m_ruler);
     RenderEngineInterop.InitializeEngine(pnlMainDisp.Handle, 0, 0, pnlMainDisp.Width, pnlMainDisp.Height);
+    }
+    private void tsbOpen_Click(System.Object sender, System.EventArgs e) {
+    if (openFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
+    OpenModelFiles(openFileDialog.FileNames);
+    }
+    }
+    /// <summary>
+    /// Loads each file into the engine and lists it in the project tree, with the progress window
+    /// shown meanwhile. A file the engine refuses is reported and the others still load.
+    /// </summary>
+    private void OpenModelFiles(System.String[] fileNames) {
+    if (m_headerForm == null) {
+    m_headerForm = new HeaderForm();
+    }
+    m_headerForm.Show(this);
+    m_headerForm.Refresh();
+    foreach (System.String fileName in fileNames) {
+    System.IntPtr handle = RenderEngineInterop.LoadMesh(fileName);
+    if (handle == System.IntPtr.Zero) {
+    System.Windows.Forms.MessageBox.Show(m_headerForm, fileName, LocalizedStrings.ErrorMessage(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+    continue;
+    }
+    FileNode fileNode = new FileNode();
+    fileNode.treeHandle = handle;
+    fileNode.PrimaryKind = ItemKind.Object;
+    trvProject.Nodes.Add(System.IO.Path.GetFileNameWithoutExtension(fileName)).Tag = fileNode;
+    }
+    m_headerForm.Hide();
+    RenderEngineInterop.RenderFrame();
+    RenderEngineInterop.UpdateEngine();
+    }
+    private void trvProject_AfterSelect(System.Object sender, System.Windows.Forms.TreeViewEventArgs e) {
+    m_curSelectedTreeNode = e.Node;
+    m_curFileNode = e.Node.Tag as FileNode;
     }
     private void tsbExit_Click(System.Object sender, System.EventArgs e) {
     Close();

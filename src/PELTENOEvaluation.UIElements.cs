@@ -10,6 +10,11 @@ public sealed class HeaderForm : Form
     private System.ComponentModel.IContainer components;
     private RulerControl ticklishText1;
 
+    public HeaderForm()
+    {
+        this.InitializeComponent();
+    }
+
     protected override void Dispose(bool disposing)
     {
         if (disposing && (this.components != null))

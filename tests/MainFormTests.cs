@@ -9,6 +9,7 @@ public class MainFormTests
         using (var form = new MainForm())
         {
             form.Show();
+            Assert.True(form.Visible);
             Assert.Equal("Preview", Ui.Get<Button>(form, "btnPreview").Text);
             Assert.Equal("Cancel", Ui.Get<Button>(form, "btnCancelPreview").Text);
             foreach (var name in new[] { "tsslGridDataInfo", "tsslMoreInfo", "tsslPointZValue" })
