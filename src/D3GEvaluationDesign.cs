@@ -61,6 +61,11 @@ public sealed class RotationForm : Form
     public TextBox SecondValueBox;
     public TextBox FirstValueBox;
 
+    public RotationForm()
+    {
+        InitializeComponent();
+    }
+
     /// <summary>
     /// Lock-free subscribe. If another thread swapped the delegate between the read and the
     /// exchange, CompareExchange returns that newer value and the loop retries from it.

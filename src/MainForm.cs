@@ -549,6 +549,78 @@ using System;
     RenderEngineInterop.RenderFrame();
     RenderEngineInterop.UpdateEngine();
     }
+    /// <summary>
+    /// Opens the position and rotation dialog for the selected object, capturing its current
+    /// position and rotation. The dialog is kept in Viewport and reused for the next object.
+    /// </summary>
+    private void tsbRotate_Click(System.Object sender, System.EventArgs e) {
+    if (m_curFileNode == null) {
+    tsslHint.Text = "Select an object in the project tree first.";
+    return;
+    }
+    tsslHint.Text = System.String.Empty;
+    if (Viewport == null || Viewport.IsDisposed) {
+    Viewport = new RotationForm();
+    Viewport.AddRotationChanged(new RotationForm.RotationChangedHandler(Viewport_TransformChanged));
+    Viewport.AddAnglesChanged(new RotationForm.AnglesChangedHandler(Viewport_TransformChanged));
+    }
+    Viewport.Target = m_curFileNode;
+    Viewport.CaptureBaseAngles();
+    Viewport.ShowAngles(false);
+    if (!Viewport.Visible) {
+    Viewport.Show(this);
+    }
+    }
+    /// <summary>
+    /// Records the position and rotation the dialog captured, so Undo can put them back. Undo keeps
+    /// at most MaxClips records, dropping the oldest, and a new change clears Redo.
+    /// </summary>
+    private void Viewport_TransformChanged(FileNode target, System.Single oldX, System.Single oldY, System.Single oldZ, System.Single newX, System.Single newY, System.Single newZ) {
+    m_fullTransform = new FullTransformOperation();
+    m_fullTransform.Target = target;
+    m_fullTransform.PositionX = Viewport.BaseRotationX;
+    m_fullTransform.PositionY = Viewport.BaseRotationY;
+    m_fullTransform.PositionZ = Viewport.BaseRotationZ;
+    m_fullTransform.RotationX = Viewport.DerivedX;
+    m_fullTransform.RotationY = Viewport.DerivedY;
+    m_fullTransform.RotationZ = Viewport.DerivedZ;
+    Undo.AddLast(m_fullTransform);
+    while (Undo.Count > MaxClips) {
+    Undo.RemoveFirst();
+    }
+    ClipCount = Undo.Count;
+    Redo.Clear();
+    }
+    private void tsbUndo_Click(System.Object sender, System.EventArgs e) {
+    StepHistory(Undo, Redo);
+    }
+    private void tsbRedo_Click(System.Object sender, System.EventArgs e) {
+    StepHistory(Redo, Undo);
+    }
+    /// <summary>
+    /// Takes the last record of one list, keeps the target's current position and rotation at the
+    /// end of the other, and puts the record's values back in the engine.
+    /// </summary>
+    private void StepHistory(System.Collections.Generic.LinkedList<ProjectItem> from, System.Collections.Generic.LinkedList<ProjectItem> to) {
+    if (from.Count == 0) {
+    return;
+    }
+    FullTransformOperation record = (FullTransformOperation) from.Last.Value;
+    from.RemoveLast();
+    FullTransformOperation current = new FullTransformOperation();
+    current.Target = record.Target;
+    RenderEngineInterop.GetObjectPosition(record.Target.treeHandle, out current.PositionX, out current.PositionY, out current.PositionZ);
+    RenderEngineInterop.GetObjectRotation(record.Target.treeHandle, out current.RotationX, out current.RotationY, out current.RotationZ);
+    to.AddLast(current);
+    RenderEngineInterop.SetObjectPosition(record.Target.treeHandle, record.PositionX, record.PositionY, record.PositionZ);
+    RenderEngineInterop.SetObjectRotation(record.Target.treeHandle, record.RotationX, record.RotationY, record.RotationZ);
+    RenderEngineInterop.RenderFrame();
+    RenderEngineInterop.UpdateEngine();
+    ClipCount = Undo.Count;
+    if (Viewport != null && Viewport.Visible && Viewport.Target == record.Target) {
+    Viewport.ShowAngles(false);
+    }
+    }
     private void trvProject_AfterSelect(System.Object sender, System.Windows.Forms.TreeViewEventArgs e) {
     m_curSelectedTreeNode = e.Node;
     m_curFileNode = e.Node.Tag as FileNode;
