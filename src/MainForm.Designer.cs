@@ -100,6 +100,7 @@ using System;
     tsbEvaluate.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
     tsbEvaluate.Name = "tsbEvaluate";
     tsbEvaluate.Text = "Evaluate";
+    tsbEvaluate.Click += new System.EventHandler(tsbEvaluate_Click);
     sep11.Name = "sep11";
     tsbExit.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
     tsbExit.Name = "tsbExit";

@@ -621,6 +621,26 @@ using System;
     Viewport.ShowAngles(false);
     }
     }
+    /// <summary>
+    /// Opens the evaluation group editor on the project tree, with the busy panel shown over the
+    /// display while the tree loads. The groups live in m_entryGroups, so they stay for next time.
+    /// </summary>
+    private void tsbEvaluate_Click(System.Object sender, System.EventArgs e) {
+    m_groupEditor = new GroupEditorForm();
+    if (m_waitPanel == null) {
+    m_waitPanel = new WaitPanel();
+    m_waitPanel.Visible = false;
+    pnlMainDisp.Controls.Add(m_waitPanel);
+    }
+    m_waitPanel.Location = new System.Drawing.Point((pnlMainDisp.ClientSize.Width - m_waitPanel.Width) / 2, (pnlMainDisp.ClientSize.Height - m_waitPanel.Height) / 2);
+    m_waitPanel.Show();
+    m_waitPanel.Refresh();
+    m_groupEditor.LoadTree(trvProject);
+    m_waitPanel.Hide();
+    m_groupEditor.SetGroups(m_entryGroups, m_entryGroups.Count > 0 ? m_entryGroups[0] : null);
+    m_groupEditor.ShowDialog(this);
+    m_groupEditor.Dispose();
+    }
     private void trvProject_AfterSelect(System.Object sender, System.Windows.Forms.TreeViewEventArgs e) {
     m_curSelectedTreeNode = e.Node;
     m_curFileNode = e.Node.Tag as FileNode;

@@ -394,6 +394,12 @@ public sealed class GroupEditorForm : Form
     {
         EntryGroup selectedItem = this.groupComboBox.SelectedItem as EntryGroup;
         this.EntryListView.Items.Clear();
+        // Mono raises SelectedIndexChanged with no selection when the selected group is removed or
+        // the combo is cleared; the list then stays empty.
+        if (selectedItem == null)
+        {
+            return;
+        }
         for (int i = 0; i < selectedItem.Entries.Count; i++)
         {
             ListViewItem item = new ListViewItem {

@@ -11,6 +11,11 @@ public sealed class WaitPanel : UserControl
     internal ProgressBar LoadingBar;
     private Label Label2;
 
+    public WaitPanel()
+    {
+        this.InitializeComponent();
+    }
+
     protected override void Dispose(bool disposing)
     {
         if (disposing && (this.components != null))
