@@ -641,6 +641,54 @@ using System;
     m_groupEditor.ShowDialog(this);
     m_groupEditor.Dispose();
     }
+    private void btnPreview_Click(System.Object sender, System.EventArgs e) {
+    if (OpenOImage.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
+    OpenPreview(OpenOImage.FileName);
+    }
+    }
+    /// <summary>
+    /// Shows the image in the preview at zoom 1 in place of any earlier one; the wheel then zooms
+    /// it.
+    /// </summary>
+    private void OpenPreview(System.String fileName) {
+    btnCancelPreview_Click(this, System.EventArgs.Empty);
+    filePath = fileName;
+    dirName = System.IO.Path.GetDirectoryName(filePath);
+    Oimage = System.Drawing.Image.FromFile(filePath);
+    m_zoom = 1f;
+    pbxPreview.Image = Oimage;
+    pbxPreview.Size = Oimage.Size;
+    }
+    private void btnCancelPreview_Click(System.Object sender, System.EventArgs e) {
+    pbxPreview.Image = null;
+    pbxPreview.Size = System.Drawing.Size.Empty;
+    if (Oimage != null) {
+    Oimage.Dispose();
+    Oimage = null;
+    }
+    }
+    /// <summary>
+    /// Shows the previewed image's name, size, date and path with a thumbnail, which is disposed
+    /// when the dialog closes.
+    /// </summary>
+    private void pbxPreview_DoubleClick(System.Object sender, System.EventArgs e) {
+    if (Oimage == null) {
+    return;
+    }
+    System.Single scale = System.Math.Min(1f, 128f / System.Math.Max(Oimage.Width, Oimage.Height));
+    ThumbnailHolder holder = new ThumbnailHolder();
+    holder.AbortCallback = ThumbnailCallback;
+    holder.Thumbnail = (System.Drawing.Bitmap) Oimage.GetThumbnailImage(System.Math.Max(1, (System.Int32) (Oimage.Width * scale)), System.Math.Max(1, (System.Int32) (Oimage.Height * scale)), holder.AbortCallback, System.IntPtr.Zero);
+    using (ImageInfoForm info = new ImageInfoForm(holder.Thumbnail)) {
+    info.titleLabel.Text = System.IO.Path.GetFileName(filePath);
+    info.sizeLabel.Text = Oimage.Width + " x " + Oimage.Height;
+    info.dateLabel.Text = System.IO.File.GetLastWriteTime(filePath).ToString();
+    info.pathLabel.Text = dirName;
+    info.pathBox.Text = filePath;
+    info.ShowDialog(this);
+    }
+    holder.Dispose();
+    }
     private void trvProject_AfterSelect(System.Object sender, System.Windows.Forms.TreeViewEventArgs e) {
     m_curSelectedTreeNode = e.Node;
     m_curFileNode = e.Node.Tag as FileNode;
@@ -660,6 +708,13 @@ using System;
     /// </summary>
     private void pnlMainDisp_MouseActivate(System.Object sender, System.EventArgs e) {
     pnlMainDisp.Focus();
+    }
+    /// <summary>
+    /// Gives the preview panel the focus when the mouse comes over it or its picture, so the wheel
+    /// goes to it, as the display panel does.
+    /// </summary>
+    private void pnlPreview_MouseActivate(System.Object sender, System.EventArgs e) {
+    pnlPreview.Focus();
     }
     /// <summary>
     /// Each wheel notch changes m_zoom by ZoomStep, kept within MinScale..MaxScale, and the preview
