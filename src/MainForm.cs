@@ -509,11 +509,10 @@ using System;
     RenderEngineInterop.CloseEngine();
     }
     /// <summary>
-    /// Starts the engine on the display panel once the form has its handles.
+    /// Puts the ruler above the display panel, then starts the engine on the panel with the size
+    /// that is left to it.
     /// </summary>
     private void MainForm_Load(System.Object sender, System.EventArgs e) {
-    // The ruler takes its height from the display panel's container before the engine is given
-    // the panel's size.
     m_ruler = new RulerControl();
     m_ruler.Dock = System.Windows.Forms.DockStyle.Top;
     pnlMainDisp.Parent.Controls.Add(m_ruler);

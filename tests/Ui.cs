@@ -20,11 +20,6 @@ internal static class Ui
         return (T) target.GetType().GetField(name, Any).GetValue(target);
     }
 
-    public static void Set(object target, string name, object value)
-    {
-        target.GetType().GetField(name, Any).SetValue(target, value);
-    }
-
     /// <summary>Calls a method by name, the way an event raised on the control calls it.</summary>
     public static object Call(object target, string name, params object[] args)
     {
