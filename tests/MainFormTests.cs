@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -16,6 +17,35 @@ public class MainFormTests
                 Assert.Equal("", Ui.Get<ToolStripStatusLabel>(form, name).Text);
             Assert.Equal("", Ui.Get<Label>(form, "lblOriPointXYZ").Text);
             form.Close();
+        }
+    }
+
+    [Fact]
+    public void MouseEnteringOrWheelingOverTheDisplayFocusesIt()
+    {
+        using (var form = new MainForm())
+        {
+            form.Show();
+            var display = Ui.Get<Panel>(form, "pnlMainDisp");
+            Ui.Call(Ui.Get<PictureBox>(form, "pbxPreview"), "OnMouseEnter", System.EventArgs.Empty);
+            Assert.False(display.Focused);
+            Ui.Call(display, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
+            Assert.True(display.Focused);
+            Ui.Call(Ui.Get<Panel>(form, "pnlPreview"), "OnMouseEnter", System.EventArgs.Empty);
+            Ui.Call(display, "OnMouseEnter", System.EventArgs.Empty);
+            Assert.True(display.Focused);
+        }
+    }
+
+    [Fact]
+    public void SettingsDialogTakesItsTextsFromLocalizedStrings()
+    {
+        using (var settings = new SettingsForm())
+        {
+            var texts = new[] { "widthLabel", "heightLabel", "qualityLabel", "formatLabel" }.Select(name => Ui.Get<Label>(settings, name).Text);
+            Assert.Equal(new[] { "Width", "Height", "Quality", "Format" }, texts);
+            Assert.Equal("Reset", settings.resetButton.Text);
+            Assert.Equal("Cancel", Ui.Get<Button>(settings, "btnCancel").Text);
         }
     }
 
