@@ -209,11 +209,12 @@ public sealed class RotationForm : Form
     }
 
     /// <summary>
-    /// Only the captured position is restored. The form is hidden rather than closed, so the same
-    /// instance can be shown again.
+    /// The captured rotation and position are restored. The form is hidden rather than closed, so
+    /// the same instance can be shown again.
     /// </summary>
     private void OnCancelClick(object sender, System.EventArgs e)
     {
+        RenderEngineInterop.SetObjectRotation(Target.treeHandle, DerivedX, DerivedY, DerivedZ);
         ApplyRotation(BaseRotationX, BaseRotationY, BaseRotationZ);
 
         Visible = false;

@@ -362,6 +362,7 @@ public sealed class GroupEditorForm : Form
                 this.addButton_Click(sender, e);
             }
         }
+        area.Dispose();
     }
 
     private void addButton_Click(object sender, EventArgs e)

@@ -132,6 +132,7 @@ public sealed class RulerControl : UserControl {
     private void HandlePaint(object sender, PaintEventArgs paintEventArgs) {
       var backgroundBrush = new SolidBrush(Color.Azure);
       paintEventArgs.Graphics.FillRectangle(backgroundBrush, paintEventArgs.ClipRectangle);
+      backgroundBrush.Dispose();
       var framePen = new Pen(Color.Aquamarine, 2f);
       var tickPen = new Pen(Color.Black, 1f);
       paintEventArgs.Graphics.DrawRectangle(framePen, ClientRectangle);
@@ -158,6 +159,9 @@ public sealed class RulerControl : UserControl {
             new Point(tickSpacing*index + 2 + tickSpacing, 12));
         ++tickNumber;
       }
+      font.Dispose();
+      textBrush.Dispose();
+      tickPen.Dispose();
       if (markCount > 0) {
         var markPen = new Pen(Color.GreenYellow, 7f);
         for (var index = 0; index < markCount; ++index) {
@@ -167,14 +171,17 @@ public sealed class RulerControl : UserControl {
             paintEventArgs.Graphics.DrawLine(markPen, new Point(tickSpacing*index + 2 + tickSpacing - offset*tickSpacing, 2),
               new Point(tickSpacing*index + 2 + tickSpacing - offset*tickSpacing, 20));
         }
+        markPen.Dispose();
       }
       framePen.Color = Color.Blue;
       // Cursor box sits at x = 8*(position - offset) + 2 and is 8 px wide. For position 5 and
       // offset 3 it starts at x = 18; it moves off the left edge once offset passes position.
       paintEventArgs.Graphics.DrawRectangle(framePen, new Rectangle(position*tickSpacing + 2 - offset*tickSpacing, 2, 8, 20));
+      framePen.Dispose();
       var color = Color.FromArgb(50, Color.Blue);
       var cursorBrush = new SolidBrush(color);
       paintEventArgs.Graphics.FillRectangle(cursorBrush, new Rectangle(position*tickSpacing + 2 - offset*tickSpacing, 2, 8, 20));
+      cursorBrush.Dispose();
       Image smallimage;
       // Without button images, painting stops here, after the scale and cursor are already drawn.
       if (buttonImages.Images.Count > 0) {
@@ -233,6 +240,7 @@ public sealed class RulerControl : UserControl {
       graphics1.DrawImage(bitmap, ClientRectangle);
       graphics1.Dispose();
       graphics.Dispose();
+      bitmap.Dispose();
     }
 
     private void HandleResize(object sender, EventArgs eventArgs) {

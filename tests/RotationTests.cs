@@ -112,12 +112,14 @@ public class RotationTests : IDisposable
     }
 
     [Fact]
-    public void CancelRestoresCapturedPositionAndHides()
+    public void CancelRestoresCapturedPositionAndRotationAndHides()
     {
         var dialog = OpenDialog(0);
         Type(dialog, "position", "4", "5", "6");
+        Type(dialog, "rotation", "90", "0", "30");
         Ui.Get<Button>(dialog, "cancelButton").PerformClick();
         Assert.Equal(new[] { 0f, 0f, 0f }, Position((FileNode) tree.Nodes[0].Tag));
+        Assert.Equal(new[] { 0f, 0f, 0f }, Rotation((FileNode) tree.Nodes[0].Tag));
         Assert.False(dialog.Visible);
         Assert.Same(dialog, OpenDialog(1));
         Assert.Same(tree.Nodes[1].Tag, dialog.Target);
