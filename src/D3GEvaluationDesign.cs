@@ -1,7 +1,5 @@
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -9,19 +7,19 @@ public sealed class RotationForm : Form
 {
     private readonly IContainer components;
     public FileNode Target;
+    public float BasePositionX;
+    public float BasePositionY;
+    public float BasePositionZ;
     public float BaseRotationX;
     public float BaseRotationY;
     public float BaseRotationZ;
-    public float DerivedX;
-    public float DerivedY;
-    public float DerivedZ;
 
-    public delegate void RotationChangedHandler(FileNode p0, float p1, float p2, float p3, float p4, float p5, float p6);
+    public delegate void PositionChangedHandler(FileNode target, float oldX, float oldY, float oldZ, float newX, float newY, float newZ);
 
-    public delegate void AnglesChangedHandler(FileNode p0, float p1, float p2, float p3, float p4, float p5, float p6);
+    public delegate void RotationChangedHandler(FileNode target, float oldX, float oldY, float oldZ, float newX, float newY, float newZ);
 
+    private PositionChangedHandler positionChanged;
     private RotationChangedHandler rotationChanged;
-        private AnglesChangedHandler anglesChanged;
 
     private Label positionXLabel;
     private Label positionYLabel;
@@ -70,6 +68,34 @@ public sealed class RotationForm : Form
     /// Lock-free subscribe. If another thread swapped the delegate between the read and the
     /// exchange, CompareExchange returns that newer value and the loop retries from it.
     /// </summary>
+    public void AddPositionChanged(PositionChangedHandler handler)
+    {
+        PositionChangedHandler current = positionChanged;
+        PositionChangedHandler previous;
+        do
+        {
+            previous = current;
+            var combined = (PositionChangedHandler) System.Delegate.Combine(previous, handler);
+            current = Interlocked.CompareExchange(ref positionChanged, combined, previous);
+        } while ((object)current != previous);
+    }
+
+    /// <summary>
+    /// If the handler is not subscribed, Delegate.Remove returns the list unchanged and the
+    /// exchange is a no-op.
+    /// </summary>
+    public void RemovePositionChanged(PositionChangedHandler handler)
+    {
+        PositionChangedHandler current = positionChanged;
+        PositionChangedHandler previous;
+        do
+        {
+            previous = current;
+            var remaining = (PositionChangedHandler) System.Delegate.Remove(previous, handler);
+            current = Interlocked.CompareExchange(ref positionChanged, remaining, previous);
+        } while ((object)current != previous);
+    }
+
     public void AddRotationChanged(RotationChangedHandler handler)
     {
         RotationChangedHandler current = rotationChanged;
@@ -82,10 +108,6 @@ public sealed class RotationForm : Form
         } while ((object)current != previous);
     }
 
-    /// <summary>
-    /// If the handler is not subscribed, Delegate.Remove returns the list unchanged and the
-    /// exchange is a no-op.
-    /// </summary>
     public void RemoveRotationChanged(RotationChangedHandler handler)
     {
         RotationChangedHandler current = rotationChanged;
@@ -98,46 +120,22 @@ public sealed class RotationForm : Form
         } while ((object)current != previous);
     }
 
-    public void AddAnglesChanged(AnglesChangedHandler handler)
-    {
-        AnglesChangedHandler current = anglesChanged;
-        AnglesChangedHandler previous;
-        do
-        {
-            previous = current;
-            var combined = (AnglesChangedHandler) System.Delegate.Combine(previous, handler);
-            current = Interlocked.CompareExchange(ref anglesChanged, combined, previous);
-        } while ((object)current != previous);
-    }
-
-    public void RemoveAnglesChanged(AnglesChangedHandler handler)
-    {
-        AnglesChangedHandler current = anglesChanged;
-        AnglesChangedHandler previous;
-        do
-        {
-            previous = current;
-            var remaining = (AnglesChangedHandler) System.Delegate.Remove(previous, handler);
-            current = Interlocked.CompareExchange(ref anglesChanged, remaining, previous);
-        } while ((object)current != previous);
-    }
-
     /// <summary>
-    /// Copies the engine's current position into the BaseRotation fields and its current rotation,
-    /// in radians, into the Derived fields. This snapshot is what Cancel restores and what change
-    /// notifications report as the old values. Call it again whenever Target changes.
+    /// Copies the engine's current position into the BasePosition fields and its current rotation,
+    /// in radians, into the BaseRotation fields. This snapshot is what Cancel restores and what
+    /// change notifications report as the old values. Call it again whenever Target changes.
     /// </summary>
-    public void CaptureBaseAngles()
+    public void CaptureBaseTransform()
     {
-        RenderEngineInterop.GetObjectPosition(Target.treeHandle, out BaseRotationX, out BaseRotationY, out BaseRotationZ);
-        RenderEngineInterop.GetObjectRotation(Target.treeHandle, out DerivedX, out DerivedY, out DerivedZ);
+        RenderEngineInterop.GetObjectPosition(Target.treeHandle, out BasePositionX, out BasePositionY, out BasePositionZ);
+        RenderEngineInterop.GetObjectRotation(Target.treeHandle, out BaseRotationX, out BaseRotationY, out BaseRotationZ);
     }
 
     /// <summary>
     /// Reloads the boxes from the engine rather than from what was typed, so the boxes always show
     /// the values the engine actually stored.
     /// </summary>
-    public void ShowAngles(bool notify)
+    public void ShowTransform(bool notify)
     {
         RenderEngineInterop.GetObjectPosition(Target.treeHandle, out var positionX, out var positionY, out var positionZ);
 
@@ -149,27 +147,27 @@ public sealed class RotationForm : Form
         // difference from the snapshot counts. Because the snapshot is not updated here, each
         // later notification still reports the captured values as the old ones.
         if (notify)
-            if (BaseRotationX != positionX || BaseRotationY != positionY || BaseRotationZ != positionZ)
-                rotationChanged(Target, BaseRotationX, BaseRotationY, BaseRotationZ, positionX, positionY, positionZ);
+            if (BasePositionX != positionX || BasePositionY != positionY || BasePositionZ != positionZ)
+                positionChanged(Target, BasePositionX, BasePositionY, BasePositionZ, positionX, positionY, positionZ);
 
         RenderEngineInterop.GetObjectRotation(Target.treeHandle, out var rotationX, out var rotationY, out var rotationZ);
 
         // The engine works in radians and the box shows degrees, so 1.5707964 becomes 90.
-        rotationXBox.Text = (rotationX / 3.1415926535897931*180.0).ToString(StringTable.GetString(-126061476));
-        rotationYBox.Text = (rotationY / 3.1415926535897931*180.0).ToString(StringTable.GetString(-126061476));
-        rotationZBox.Text = (rotationZ / 3.1415926535897931*180.0).ToString(StringTable.GetString(-126061476));
+        rotationXBox.Text = (rotationX / System.Math.PI*180.0).ToString(StringTable.GetString(-126061476));
+        rotationYBox.Text = (rotationY / System.Math.PI*180.0).ToString(StringTable.GetString(-126061476));
+        rotationZBox.Text = (rotationZ / System.Math.PI*180.0).ToString(StringTable.GetString(-126061476));
 
         // The old and new values passed here stay in radians, unlike the text shown in the boxes.
         if (notify)
-            if (DerivedX != rotationX || DerivedY != rotationY || DerivedZ != rotationZ)
-                anglesChanged(Target, DerivedX, DerivedY, DerivedZ, rotationX, rotationY, rotationZ);
+            if (BaseRotationX != rotationX || BaseRotationY != rotationY || BaseRotationZ != rotationZ)
+                rotationChanged(Target, BaseRotationX, BaseRotationY, BaseRotationZ, rotationX, rotationY, rotationZ);
     }
 
     /// <summary>
     /// Sets the position, not the rotation, and redraws. Cancel uses this to put the captured
     /// position back.
     /// </summary>
-    public void ApplyRotation(float x, float y, float z)
+    public void SetPosition(float x, float y, float z)
     {
         RenderEngineInterop.SetObjectPosition(Target.treeHandle, x, y, z);
         RenderEngineInterop.RenderFrame();
@@ -205,7 +203,7 @@ public sealed class RotationForm : Form
         offsetYBox.Text = StringTable.GetString(-126077307);
         offsetZBox.Text = StringTable.GetString(-126077307);
 
-        ShowAngles(true);
+        ShowTransform(true);
     }
 
     /// <summary>
@@ -214,8 +212,8 @@ public sealed class RotationForm : Form
     /// </summary>
     private void OnCancelClick(object sender, System.EventArgs e)
     {
-        RenderEngineInterop.SetObjectRotation(Target.treeHandle, DerivedX, DerivedY, DerivedZ);
-        ApplyRotation(BaseRotationX, BaseRotationY, BaseRotationZ);
+        RenderEngineInterop.SetObjectRotation(Target.treeHandle, BaseRotationX, BaseRotationY, BaseRotationZ);
+        SetPosition(BasePositionX, BasePositionY, BasePositionZ);
 
         Visible = false;
     }
@@ -236,9 +234,9 @@ public sealed class RotationForm : Form
 
         // The event fires before the frame is drawn. It reports the typed values, compared exactly
         // with the snapshot.
-        if (BaseRotationX != System.Convert.ToSingle(positionXBox.Text) || BaseRotationY != System.Convert.ToSingle(positionYBox.Text) ||
-            BaseRotationZ != System.Convert.ToSingle(positionZBox.Text))
-                rotationChanged(Target, BaseRotationX, BaseRotationY, BaseRotationZ, System.Convert.ToSingle(positionXBox.Text), System.Convert.ToSingle(positionYBox.Text),
+        if (BasePositionX != System.Convert.ToSingle(positionXBox.Text) || BasePositionY != System.Convert.ToSingle(positionYBox.Text) ||
+            BasePositionZ != System.Convert.ToSingle(positionZBox.Text))
+                positionChanged(Target, BasePositionX, BasePositionY, BasePositionZ, System.Convert.ToSingle(positionXBox.Text), System.Convert.ToSingle(positionYBox.Text),
                     System.Convert.ToSingle(positionZBox.Text));
 
         RenderEngineInterop.RenderFrame();
@@ -250,9 +248,9 @@ public sealed class RotationForm : Form
         if (Target == null)
             return;
         // Converts degrees to radians: 90 becomes 1.5707964.
-        float angleX = System.Convert.ToSingle(rotationXBox.Text)*3.14159274f/180f;
-        float angleY = System.Convert.ToSingle(rotationYBox.Text)*3.14159274f/180f;
-        float angleZ = System.Convert.ToSingle(rotationZBox.Text)*3.14159274f/180f;
+        float angleX = System.Convert.ToSingle(rotationXBox.Text)*(float) System.Math.PI/180f;
+        float angleY = System.Convert.ToSingle(rotationYBox.Text)*(float) System.Math.PI/180f;
+        float angleZ = System.Convert.ToSingle(rotationZBox.Text)*(float) System.Math.PI/180f;
 
         RenderEngineInterop.SetObjectRotation(Target.treeHandle, angleX, angleY, angleZ);
 
@@ -261,7 +259,7 @@ public sealed class RotationForm : Form
 
         // Re-reads the engine so the boxes show how it stored the angles and listeners are
         // notified.
-        ShowAngles(true);
+        ShowTransform(true);
     }
 
     private void PositionBox_KeyUp(object sender, KeyEventArgs e)
@@ -288,9 +286,9 @@ public sealed class RotationForm : Form
 
     private void ApplyRelativeRotation()
     {
-        var angleX = System.Convert.ToSingle(rotateByXBox.Text)*3.14159274f/180f;
-        var angleY = System.Convert.ToSingle(rotateByYBox.Text)*3.14159274f/180f;
-        var angleZ = System.Convert.ToSingle(rotateByZBox.Text)*3.14159274f/180f;
+        var angleX = System.Convert.ToSingle(rotateByXBox.Text)*(float) System.Math.PI/180f;
+        var angleY = System.Convert.ToSingle(rotateByYBox.Text)*(float) System.Math.PI/180f;
+        var angleZ = System.Convert.ToSingle(rotateByZBox.Text)*(float) System.Math.PI/180f;
 
         // Applies three separate turns in the order X, then Y, then Z. Turns do not commute, so
         // changing this order changes the final orientation.
@@ -306,7 +304,7 @@ public sealed class RotationForm : Form
         rotateByYBox.Text = StringTable.GetString(-126077307);
         rotateByZBox.Text = StringTable.GetString(-126077307);
 
-        ShowAngles(true);
+        ShowTransform(true);
     }
 
     private void RotateByBox_KeyUp(object sender, KeyEventArgs e)

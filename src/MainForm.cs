@@ -114,9 +114,9 @@ using System;
     private FullTransformOperation m_fullTransform;
     private ExtendedTransformOperation m_extendedTransform;
     /// <summary>
-    /// Viewport is set to null in the constructor; readers must handle null.
+    /// RotationDialog is set to null in the constructor; readers must handle null.
     /// </summary>
-    public RotationForm Viewport;
+    public RotationForm RotationDialog;
     public Boolean ShowGrid;
     public Single Scale;
     public Single MaxScale;
@@ -481,7 +481,7 @@ using System;
     m_curFileNode = null;
     m_curSelectedTreeNode = null;
     tsslMoreInfo.Text = System.String.Empty;
-    Viewport = null;
+    RotationDialog = null;
     tsslPointZValue.Text = System.String.Empty;
     m_isModified = false;
     // Wheel messages go to the control with focus, so the main display panel is selected during
@@ -550,7 +550,7 @@ using System;
     }
     /// <summary>
     /// Opens the position and rotation dialog for the selected object, capturing its current
-    /// position and rotation. The dialog is kept in Viewport and reused for the next object.
+    /// position and rotation. The dialog is kept in RotationDialog and reused for the next object.
     /// </summary>
     private void tsbRotate_Click(System.Object sender, System.EventArgs e) {
     if (m_curFileNode == null) {
@@ -558,31 +558,31 @@ using System;
     return;
     }
     tsslHint.Text = System.String.Empty;
-    if (Viewport == null || Viewport.IsDisposed) {
-    Viewport = new RotationForm();
-    Viewport.AddRotationChanged(new RotationForm.RotationChangedHandler(Viewport_TransformChanged));
-    Viewport.AddAnglesChanged(new RotationForm.AnglesChangedHandler(Viewport_TransformChanged));
+    if (RotationDialog == null || RotationDialog.IsDisposed) {
+    RotationDialog = new RotationForm();
+    RotationDialog.AddPositionChanged(new RotationForm.PositionChangedHandler(RotationDialog_TransformChanged));
+    RotationDialog.AddRotationChanged(new RotationForm.RotationChangedHandler(RotationDialog_TransformChanged));
     }
-    Viewport.Target = m_curFileNode;
-    Viewport.CaptureBaseAngles();
-    Viewport.ShowAngles(false);
-    if (!Viewport.Visible) {
-    Viewport.Show(this);
+    RotationDialog.Target = m_curFileNode;
+    RotationDialog.CaptureBaseTransform();
+    RotationDialog.ShowTransform(false);
+    if (!RotationDialog.Visible) {
+    RotationDialog.Show(this);
     }
     }
     /// <summary>
     /// Records the position and rotation the dialog captured, so Undo can put them back. Undo keeps
     /// at most MaxClips records, dropping the oldest, and a new change clears Redo.
     /// </summary>
-    private void Viewport_TransformChanged(FileNode target, System.Single oldX, System.Single oldY, System.Single oldZ, System.Single newX, System.Single newY, System.Single newZ) {
+    private void RotationDialog_TransformChanged(FileNode target, System.Single oldX, System.Single oldY, System.Single oldZ, System.Single newX, System.Single newY, System.Single newZ) {
     m_fullTransform = new FullTransformOperation();
     m_fullTransform.Target = target;
-    m_fullTransform.PositionX = Viewport.BaseRotationX;
-    m_fullTransform.PositionY = Viewport.BaseRotationY;
-    m_fullTransform.PositionZ = Viewport.BaseRotationZ;
-    m_fullTransform.RotationX = Viewport.DerivedX;
-    m_fullTransform.RotationY = Viewport.DerivedY;
-    m_fullTransform.RotationZ = Viewport.DerivedZ;
+    m_fullTransform.PositionX = RotationDialog.BasePositionX;
+    m_fullTransform.PositionY = RotationDialog.BasePositionY;
+    m_fullTransform.PositionZ = RotationDialog.BasePositionZ;
+    m_fullTransform.RotationX = RotationDialog.BaseRotationX;
+    m_fullTransform.RotationY = RotationDialog.BaseRotationY;
+    m_fullTransform.RotationZ = RotationDialog.BaseRotationZ;
     Undo.AddLast(m_fullTransform);
     while (Undo.Count > MaxClips) {
     Undo.RemoveFirst();
@@ -616,8 +616,8 @@ using System;
     RenderEngineInterop.RenderFrame();
     RenderEngineInterop.UpdateEngine();
     ClipCount = Undo.Count;
-    if (Viewport != null && Viewport.Visible && Viewport.Target == record.Target) {
-    Viewport.ShowAngles(false);
+    if (RotationDialog != null && RotationDialog.Visible && RotationDialog.Target == record.Target) {
+    RotationDialog.ShowTransform(false);
     }
     }
     /// <summary>

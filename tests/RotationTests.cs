@@ -31,7 +31,7 @@ public class RotationTests : IDisposable
     {
         tree.SelectedNode = tree.Nodes[node];
         Ui.Click(form, "tsbRotate");
-        return form.Viewport;
+        return form.RotationDialog;
     }
 
     /// <summary>Types the values into the three boxes and presses Enter in the first.</summary>
@@ -63,7 +63,7 @@ public class RotationTests : IDisposable
     public void RotateWithoutSelectionOpensNothingAndAsksForOne()
     {
         Ui.Click(form, "tsbRotate");
-        Assert.Null(form.Viewport);
+        Assert.Null(form.RotationDialog);
         Assert.NotEqual("", Ui.Get<ToolStripStatusLabel>(form, "tsslHint").Text);
     }
 
