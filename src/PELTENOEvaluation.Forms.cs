@@ -1,9 +1,7 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 /// <summary>
@@ -13,9 +11,9 @@ using System.Windows.Forms;
 public sealed class GroupEditorForm : Form
 {
     private System.ComponentModel.IContainer components;
-    private ToolStrip tyStrip;
+    private ToolStrip groupStrip;
     internal ToolStripButton AddGroupButton;
-    private ToolStripButton refreshList;
+    private ToolStripButton removeGroupButton;
     private ToolStripSeparator sep2;
     private SplitContainer splitContainer;
     private ToolStrip selectedStrip;
@@ -29,7 +27,7 @@ public sealed class GroupEditorForm : Form
     private Panel Panel1;
     private Button Button1;
     private ColumnHeader columnHeader3;
-    private ToolStripButton topButton;
+    private ToolStripButton pullListButton;
     public List<EntryGroup> Groups;
     public List<FileNode> Nodes;
 
@@ -63,12 +61,12 @@ public sealed class GroupEditorForm : Form
     {
         this.components = new Container();
         ComponentResourceManager manager = new ComponentResourceManager(typeof(GroupEditorForm));
-        this.tyStrip = new ToolStrip();
+        this.groupStrip = new ToolStrip();
         this.AddGroupButton = new ToolStripButton();
         this.sep2 = new ToolStripSeparator();
         this.groupComboBox = new ToolStripComboBox();
-        this.refreshList = new ToolStripButton();
-        this.topButton = new ToolStripButton();
+        this.removeGroupButton = new ToolStripButton();
+        this.pullListButton = new ToolStripButton();
         this.splitContainer = new SplitContainer();
         this.TreeListView = new ListView();
         this.columnHeader1 = new ColumnHeader();
@@ -80,7 +78,7 @@ public sealed class GroupEditorForm : Form
         this.RemoveEntryButton = new ToolStripButton();
         this.Panel1 = new Panel();
         this.Button1 = new Button();
-        this.tyStrip.SuspendLayout();
+        this.groupStrip.SuspendLayout();
         ((ISupportInitialize) this.splitContainer).BeginInit();
         this.splitContainer.Panel1.SuspendLayout();
         this.splitContainer.Panel2.SuspendLayout();
@@ -88,15 +86,13 @@ public sealed class GroupEditorForm : Form
         this.selectedStrip.SuspendLayout();
         this.Panel1.SuspendLayout();
         this.SuspendLayout();
-        this.tyStrip.BackgroundImage = (Image) ResourceText.GetStripBackground();
-        ToolStripItemCollection items = this.tyStrip.Items;
-        ToolStripItem[] toolStripItems = new ToolStripItem[] { this.AddGroupButton, this.sep2, this.groupComboBox, this.refreshList, this.topButton };
-        items.AddRange(toolStripItems);
-        this.tyStrip.Location = new Point(0, 0);
-        this.tyStrip.Name = "tyStrip";
-        this.tyStrip.Size = new Size(0x16f, 0x19);
-        this.tyStrip.TabIndex = 0;
-        this.tyStrip.Text = "tyStrip";
+        this.groupStrip.BackgroundImage = (Image) ResourceText.GetStripBackground();
+        this.groupStrip.Items.AddRange(new ToolStripItem[] { this.AddGroupButton, this.sep2, this.groupComboBox, this.removeGroupButton, this.pullListButton });
+        this.groupStrip.Location = new Point(0, 0);
+        this.groupStrip.Name = "tyStrip";
+        this.groupStrip.Size = new Size(0x16f, 0x19);
+        this.groupStrip.TabIndex = 0;
+        this.groupStrip.Text = "tyStrip";
         this.AddGroupButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
         this.AddGroupButton.Image = (Image) manager.GetObject("showCheckedItems.Image");
         this.AddGroupButton.ImageTransparentColor = Color.Magenta;
@@ -110,22 +106,22 @@ public sealed class GroupEditorForm : Form
         this.groupComboBox.Name = "tsComboBox";
         this.groupComboBox.Size = new Size(0x79, 0x19);
         this.groupComboBox.SelectedIndexChanged += new EventHandler(this.RePopulateSelectedFields);
-        this.refreshList.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        this.refreshList.Image = (Image) manager.GetObject("refreshList.Image");
-        this.refreshList.ImageTransparentColor = Color.Magenta;
-        this.refreshList.Name = "refreshList";
-        this.refreshList.Size = new Size(0x17, 0x16);
-        this.refreshList.Text = "toolStripButton1";
-        this.refreshList.ToolTipText = "Refresh List";
-        this.refreshList.Click += new EventHandler(this.removeFunctionalArea);
-        this.topButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        this.topButton.Image = (Image) manager.GetObject("topButton.Image");
-        this.topButton.ImageTransparentColor = Color.Magenta;
-        this.topButton.Name = "toolStripButton1";
-        this.topButton.Size = new Size(0x17, 0x16);
-        this.topButton.Text = "toolStripButton1";
-        this.topButton.ToolTipText = "Pull Available List";
-        this.topButton.Click += new EventHandler(this.topButton_Click);
+        this.removeGroupButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        this.removeGroupButton.Image = (Image) manager.GetObject("refreshList.Image");
+        this.removeGroupButton.ImageTransparentColor = Color.Magenta;
+        this.removeGroupButton.Name = "refreshList";
+        this.removeGroupButton.Size = new Size(0x17, 0x16);
+        this.removeGroupButton.Text = "toolStripButton1";
+        this.removeGroupButton.ToolTipText = "Refresh List";
+        this.removeGroupButton.Click += new EventHandler(this.removeFunctionalArea);
+        this.pullListButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        this.pullListButton.Image = (Image) manager.GetObject("topButton.Image");
+        this.pullListButton.ImageTransparentColor = Color.Magenta;
+        this.pullListButton.Name = "toolStripButton1";
+        this.pullListButton.Size = new Size(0x17, 0x16);
+        this.pullListButton.Text = "toolStripButton1";
+        this.pullListButton.ToolTipText = "Pull Available List";
+        this.pullListButton.Click += new EventHandler(this.pullListButton_Click);
         this.splitContainer.Dock = DockStyle.Fill;
         this.splitContainer.Location = new Point(0, 0x19);
         this.splitContainer.Name = "splitContainer";
@@ -135,9 +131,7 @@ public sealed class GroupEditorForm : Form
         this.splitContainer.Size = new Size(0x16f, 0x205);
         this.splitContainer.SplitterDistance = 0xa7;
         this.splitContainer.TabIndex = 1;
-        ListView.ColumnHeaderCollection columns = this.TreeListView.Columns;
-        ColumnHeader[] headerArray1 = new ColumnHeader[] { this.columnHeader1 };
-        columns.AddRange(headerArray1);
+        this.TreeListView.Columns.AddRange(new ColumnHeader[] { this.columnHeader1 });
         this.TreeListView.Dock = DockStyle.Fill;
         this.TreeListView.Location = new Point(0, 0);
         this.TreeListView.Name = "availableFields";
@@ -161,9 +155,7 @@ public sealed class GroupEditorForm : Form
         this.iconsList.Images.SetKeyName(6, "");
         this.iconsList.Images.SetKeyName(7, "");
         this.iconsList.Images.SetKeyName(8, "");
-        ListView.ColumnHeaderCollection headers2 = this.EntryListView.Columns;
-        ColumnHeader[] headerArray2 = new ColumnHeader[] { this.columnHeader3 };
-        headers2.AddRange(headerArray2);
+        this.EntryListView.Columns.AddRange(new ColumnHeader[] { this.columnHeader3 });
         this.EntryListView.Dock = DockStyle.Fill;
         this.EntryListView.Location = new Point(0x18, 0);
         this.EntryListView.Name = "selectedFields";
@@ -179,9 +171,7 @@ public sealed class GroupEditorForm : Form
         this.selectedStrip.CanOverflow = false;
         this.selectedStrip.Dock = DockStyle.Left;
         this.selectedStrip.GripStyle = ToolStripGripStyle.Hidden;
-        ToolStripItemCollection collection2 = this.selectedStrip.Items;
-        ToolStripItem[] stripItems = new ToolStripItem[] { this.AddEntryButton, this.RemoveEntryButton };
-        collection2.AddRange(stripItems);
+        this.selectedStrip.Items.AddRange(new ToolStripItem[] { this.AddEntryButton, this.RemoveEntryButton });
         this.selectedStrip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
         this.selectedStrip.Location = new Point(0, 0);
         this.selectedStrip.Name = "selectedStrip";
@@ -223,7 +213,7 @@ public sealed class GroupEditorForm : Form
         this.ClientSize = new Size(0x16f, 0x241);
         base.ControlBox = false;
         base.Controls.Add(this.splitContainer);
-        base.Controls.Add(this.tyStrip);
+        base.Controls.Add(this.groupStrip);
         base.Controls.Add(this.Panel1);
         base.FormBorderStyle = FormBorderStyle.SizableToolWindow;
         base.Icon = (Icon) manager.GetObject("$this.Icon");
@@ -235,8 +225,8 @@ public sealed class GroupEditorForm : Form
         base.StartPosition = FormStartPosition.CenterParent;
         this.Text = "New Evaluation";
         base.TopMost = true;
-        this.tyStrip.ResumeLayout(false);
-        this.tyStrip.PerformLayout();
+        this.groupStrip.ResumeLayout(false);
+        this.groupStrip.PerformLayout();
         this.splitContainer.Panel1.ResumeLayout(false);
         this.splitContainer.Panel2.ResumeLayout(false);
         this.splitContainer.Panel2.PerformLayout();
@@ -253,13 +243,13 @@ public sealed class GroupEditorForm : Form
     /// Adds the node and then all its descendants, depth first, keeping the node's Tag and
     /// ImageIndex; TreeListView sorts ascending, so the list order is alphabetical, not tree order.
     /// </summary>
-    private void RecurseFunctionalAreas(TreeNode tn)
+    private void RecurseFunctionalAreas(TreeNode node)
     {
-        ListViewItem item = this.TreeListView.Items.Add(tn.Text, tn.ImageIndex);
-        item.Tag = tn.Tag;
-        for (int i = 0; i < tn.Nodes.Count; i++)
+        ListViewItem item = this.TreeListView.Items.Add(node.Text, node.ImageIndex);
+        item.Tag = node.Tag;
+        for (int i = 0; i < node.Nodes.Count; i++)
         {
-            this.RecurseFunctionalAreas(tn.Nodes[i]);
+            this.RecurseFunctionalAreas(node.Nodes[i]);
         }
     }
 
@@ -340,10 +330,10 @@ public sealed class GroupEditorForm : Form
     /// </summary>
     private void AddFunctionalArea(object sender, EventArgs e)
     {
-        InputDialog area = new InputDialog();
-        if (area.ShowDialog(this) == DialogResult.OK)
+        InputDialog dialog = new InputDialog();
+        if (dialog.ShowDialog(this) == DialogResult.OK)
         {
-            if (this.DoesFunctionalAreaExist(area.inputBox.Text))
+            if (this.DoesFunctionalAreaExist(dialog.inputBox.Text))
             {
                 MessageBox.Show("Functional Area already exists.", "Functional Area", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 this.AddFunctionalArea(sender, e);
@@ -351,18 +341,18 @@ public sealed class GroupEditorForm : Form
             else
             {
                 this.EntryListView.Items.Clear();
-                EntryGroup item = new EntryGroup {
-                    Title = area.inputBox.Text
+                EntryGroup group = new EntryGroup {
+                    Title = dialog.inputBox.Text
                 };
-                this.Groups.Add(item);
-                int index = this.groupComboBox.Items.Add(item);
+                this.Groups.Add(group);
+                int index = this.groupComboBox.Items.Add(group);
                 // Selecting the new, empty group repopulates EntryListView, leaving it empty
                 // before addButton_Click adds the selection.
                 this.groupComboBox.SelectedItem = this.groupComboBox.Items[index];
                 this.addButton_Click(sender, e);
             }
         }
-        area.Dispose();
+        dialog.Dispose();
     }
 
     private void addButton_Click(object sender, EventArgs e)
@@ -472,7 +462,7 @@ public sealed class GroupEditorForm : Form
     /// Replaces all groups with ones built from the tree list. It asks for confirmation only when
     /// groups already exist.
     /// </summary>
-    private void topButton_Click(object sender, EventArgs e)
+    private void pullListButton_Click(object sender, EventArgs e)
     {
         if (this.TreeListView.Items.Count != 0)
         {
@@ -489,40 +479,37 @@ public sealed class GroupEditorForm : Form
                     item.Depth = this.TreeListView.Items[i].ImageIndex;
                     fieldList.Add(item);
                 }
-                // Groups was cleared and gets one group per pass, so index always equals j.
-                int index = 0;
                 for (int j = 0; j < fieldList.Count; j++)
                 {
-                    EntryGroup area2 = new EntryGroup {
+                    EntryGroup group = new EntryGroup {
                         Title = fieldList[j].Label,
                         IsExpanded = true
                     };
-                    this.Groups.Add(area2);
-                    this.Groups[index].Entries.Add(fieldList[j]);
+                    this.Groups.Add(group);
+                    group.Entries.Add(fieldList[j]);
                     // Trailing digits and spaces are trimmed, so "Pump 1" gives the stem "Pump". A
                     // later label joins if its own stem starts with that: "Pump 12" and "Pumphouse
                     // 3" join, "Pu 4" does not.
                     char[] trimChars = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', ' ' };
-                    string str = area2.Title.TrimEnd(trimChars);
+                    string stem = group.Title.TrimEnd(trimChars);
                     for (int k = j + 1; k < fieldList.Count; k++)
                     {
-                        string str2 = fieldList[k].Label.TrimEnd(trimChars);
-                        while (str2.Length >= str.Length)
+                        string otherStem = fieldList[k].Label.TrimEnd(trimChars);
+                        while (otherStem.Length >= stem.Length)
                         {
-                            if (str.StartsWith(str2, StringComparison.InvariantCulture))
+                            if (stem.StartsWith(otherStem, StringComparison.InvariantCulture))
                             {
                                 TreeEntry item = fieldList[k];
                                 // The moved entry no longer gets its own group. k is decremented
                                 // because the following entries shift down one place.
                                 fieldList.RemoveAt(k);
-                                this.Groups[index].Entries.Add(item);
+                                group.Entries.Add(item);
                                 k--;
                                 break;
                             }
-                            str2 = str2.Substring(0, str2.Length - 1);
+                            otherStem = otherStem.Substring(0, otherStem.Length - 1);
                         }
                     }
-                    index++;
                 }
                 if (this.Groups.Count != 0)
                 {
@@ -536,13 +523,13 @@ public sealed class GroupEditorForm : Form
                     this.EntryListView.Items.Clear();
                     for (int n = 0; n < this.Groups[0].Entries.Count; n++)
                     {
-                        ListViewItem item2 = new ListViewItem {
+                        ListViewItem listItem = new ListViewItem {
                             ImageIndex = this.Groups[0].Entries[n].Depth,
                             Name = this.Groups[0].Entries[n].Label,
                             Tag = this.Groups[0].Entries[n],
                             Text = this.Groups[0].Entries[n].Label
                         };
-                        this.EntryListView.Items.Add(item2);
+                        this.EntryListView.Items.Add(listItem);
                     }
                 }
             }

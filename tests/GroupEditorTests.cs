@@ -62,7 +62,7 @@ public class GroupEditorTests
             // The list has no window yet, so it keeps the tree's order.
             editor.LoadTree(Tree("Pump 1", "Pump 12", "Pumphouse 3", "Pu 4", "Valve"));
             editor.SetGroups(groups, null);
-            Ui.Click(editor, "topButton");
+            Ui.Click(editor, "pullListButton");
             Assert.Equal(new[] { "Pump 1", "Pu 4", "Valve" }, groups.Select(g => g.Title));
             Assert.Equal(new[] { "Pump 1", "Pump 12", "Pumphouse 3" }, groups[0].Entries.Select(e => e.Label));
             Assert.Equal(new[] { "Pu 4" }, groups[1].Entries.Select(e => e.Label));
@@ -101,11 +101,11 @@ public class GroupEditorTests
         using (var editor = new GroupEditorForm())
         {
             editor.SetGroups(groups, valves);
-            Ui.Click(editor, "refreshList");
+            Ui.Click(editor, "removeGroupButton");
             Assert.Equal(new[] { pumps }, groups);
             Assert.Same(pumps, editor.groupComboBox.SelectedItem);
             Assert.Equal(new[] { "Pump 1" }, Texts(editor.EntryListView));
-            Ui.Click(editor, "refreshList");
+            Ui.Click(editor, "removeGroupButton");
             Assert.Empty(groups);
             Assert.Empty(editor.groupComboBox.Items);
             Assert.Empty(editor.EntryListView.Items);
@@ -165,7 +165,7 @@ public class GroupEditorTests
             {
                 var editor = (GroupEditorForm) dialog;
                 listed = Texts(editor.TreeListView);
-                Ui.Click(editor, "topButton");
+                Ui.Click(editor, "pullListButton");
                 editor.Close();
             });
             Ui.Click(form, "tsbEvaluate");
