@@ -1,7 +1,5 @@
-using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 public sealed class WaitPanel : UserControl

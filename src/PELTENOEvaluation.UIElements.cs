@@ -1,14 +1,12 @@
 using System;
-using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 public sealed class HeaderForm : Form
 {
     private System.ComponentModel.IContainer components;
-    private RulerControl ticklishText1;
+    private RulerControl ruler;
 
     public HeaderForm()
     {
@@ -29,27 +27,27 @@ public sealed class HeaderForm : Form
     /// </summary>
     private void InitializeComponent()
     {
-        this.ticklishText1 = new RulerControl();
+        this.ruler = new RulerControl();
         base.SuspendLayout();
-        this.ticklishText1.AutoValidate = AutoValidate.EnablePreventFocusChange;
-        this.ticklishText1.BackColor = SystemColors.ButtonHighlight;
-        this.ticklishText1.BackgroundImageLayout = ImageLayout.None;
-        this.ticklishText1.BorderStyle = BorderStyle.FixedSingle;
-        this.ticklishText1.SetPosition(0);
-        this.ticklishText1.SetMarkCount(0);
-        this.ticklishText1.Location = new Point(3, 2);
-        this.ticklishText1.SetVisibleTicks(80);
-        this.ticklishText1.MinimumSize = new Size(2, 60);
-        this.ticklishText1.Name = "ticklishText1";
-        this.ticklishText1.Size = new Size(0x282, 0x3c);
-        this.ticklishText1.TabIndex = 0;
+        this.ruler.AutoValidate = AutoValidate.EnablePreventFocusChange;
+        this.ruler.BackColor = SystemColors.ButtonHighlight;
+        this.ruler.BackgroundImageLayout = ImageLayout.None;
+        this.ruler.BorderStyle = BorderStyle.FixedSingle;
+        this.ruler.SetPosition(0);
+        this.ruler.SetMarkCount(0);
+        this.ruler.Location = new Point(3, 2);
+        this.ruler.SetVisibleTicks(80);
+        this.ruler.MinimumSize = new Size(2, 60);
+        this.ruler.Name = "ticklishText1";
+        this.ruler.Size = new Size(0x282, 0x3c);
+        this.ruler.TabIndex = 0;
         this.AutoScaleDimensions = new SizeF(6f, 13f);
         this.AutoScaleMode = AutoScaleMode.Font;
         this.BackColor = SystemColors.ControlDark;
         this.BackgroundImageLayout = ImageLayout.None;
         this.ClientSize = new Size(0x29a, 0x40);
         base.ControlBox = false;
-        base.Controls.Add(this.ticklishText1);
+        base.Controls.Add(this.ruler);
         base.FormBorderStyle = FormBorderStyle.SizableToolWindow;
         base.MaximizeBox = false;
         base.MinimizeBox = false;

@@ -229,16 +229,12 @@ public sealed class RulerControl : UserControl {
     /// one draw, whatever rectangle is passed.
     /// </summary>
     private void Redraw(object sender, Rectangle rectangle) {
-      var size1 = ClientSize;
-      var width = size1.Width;
-      var size2 = ClientSize;
-      var height = size2.Height;
-      var bitmap = new Bitmap(width, height);
+      var bitmap = new Bitmap(ClientSize.Width, ClientSize.Height);
       var graphics = Graphics.FromImage(bitmap);
       HandlePaint(sender, new PaintEventArgs(graphics, ClientRectangle));
-      var graphics1 = CreateGraphics();
-      graphics1.DrawImage(bitmap, ClientRectangle);
-      graphics1.Dispose();
+      var screenGraphics = CreateGraphics();
+      screenGraphics.DrawImage(bitmap, ClientRectangle);
+      screenGraphics.Dispose();
       graphics.Dispose();
       bitmap.Dispose();
     }
@@ -488,11 +484,11 @@ public sealed class RulerControl : UserControl {
         rightPress(sender, eventArgs);
     }
 
-    public delegate void LeftPressHandler(object p0, EventArgs p1);
+    public delegate void LeftPressHandler(object sender, EventArgs e);
 
-    public delegate void RightPressHandler(object p0, EventArgs p1);
+    public delegate void RightPressHandler(object sender, EventArgs e);
 
-    public delegate void LeftReleaseHandler(object p0, EventArgs p1);
+    public delegate void LeftReleaseHandler(object sender, EventArgs e);
 
-    public delegate void RightReleaseHandler(object p0, EventArgs p1);
+    public delegate void RightReleaseHandler(object sender, EventArgs e);
   }
