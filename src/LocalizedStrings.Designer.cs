@@ -15,8 +15,7 @@ using System;
 
       internal static System.Resources.ResourceManager ResourceManager() {
       if (object.ReferenceEquals(m_ResMgr, null)) {
-      System.Resources.ResourceManager temp = new System.Resources.ResourceManager(StringTable.GetString(-126076805), typeof(LocalizedStrings).Assembly);
-      m_ResMgr = temp;
+      m_ResMgr = new System.Resources.ResourceManager(StringTable.GetString(-126076805), typeof(LocalizedStrings).Assembly);
       }
       return m_ResMgr;
       }

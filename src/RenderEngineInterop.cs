@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using System.Security.Cryptography;
 
 /// <summary>
 /// Holds only static extern declarations into D3GDLL2.dll and has no instance state. The DLL is
@@ -16,7 +15,7 @@ public sealed class RenderEngineInterop
 	/// the exact entry point and then the name with an "A" suffix.
 	/// </summary>
 	[DllImport("D3GDLL2.dll", EntryPoint = "D3GInitialize", CharSet = CharSet.Ansi)]
-	internal static extern void InitializeEngine(IntPtr p0, int p1, int p2, int p3, int p4);
+	internal static extern void InitializeEngine(IntPtr window, int x, int y, int width, int height);
 
 	[DllImport("D3GDLL2.dll", EntryPoint = "D3GSetRender", CharSet = CharSet.Ansi)]
 	internal static extern void SetRenderer();
@@ -40,7 +39,7 @@ public sealed class RenderEngineInterop
 	/// the other imports that take a string path or name.
 	/// </summary>
 	[DllImport("D3GDLL2.dll", EntryPoint = "D3GLoadMesh", CharSet = CharSet.Ansi, BestFitMapping = false, ThrowOnUnmappableChar = true)]
-	internal static extern IntPtr LoadMesh([MarshalAs(UnmanagedType.LPStr)] string p0);
+	internal static extern IntPtr LoadMesh([MarshalAs(UnmanagedType.LPStr)] string path);
 
 	[DllImport("D3GDLL2.dll", EntryPoint = "D3GResize", CharSet = CharSet.Ansi)]
 	internal static extern void ResizeViewport(IntPtr p0, int p1, int p2, int p3);
@@ -243,7 +242,7 @@ public sealed class RenderEngineInterop
 	/// underlying type.
 	/// </summary>
 	[DllImport("D3GDLL2.dll", EntryPoint = "D3GSetModelState", CharSet = CharSet.Ansi)]
-	internal static extern void SetModelState(IntPtr p0, [MarshalAs(UnmanagedType.U4)] ActionMode p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	internal static extern void SetModelState(IntPtr handle, [MarshalAs(UnmanagedType.U4)] ActionMode mode, [MarshalAs(UnmanagedType.U1)] bool enabled);
 
 	/// <summary>
 	/// This binds to D3GSetModelState2 and takes ModelStateFlags rather than ActionMode. The
@@ -323,7 +322,7 @@ public sealed class RenderEngineInterop
 	internal static extern void SetObjectModelsState(IntPtr p0, [MarshalAs(UnmanagedType.U4)] ActionMode p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
 	[DllImport("D3GDLL2.dll", EntryPoint = "D3GSetObjectState", CharSet = CharSet.Ansi)]
-	internal static extern void SetObjectState(IntPtr p0, [MarshalAs(UnmanagedType.U4)] ActionTarget p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	internal static extern void SetObjectState(IntPtr handle, [MarshalAs(UnmanagedType.U4)] ActionTarget target, [MarshalAs(UnmanagedType.U1)] bool enabled);
 
 	/// <summary>
 	/// The state is passed as a raw uint here, while SetObjectState sends an ActionTarget as U4. A
@@ -377,10 +376,10 @@ public sealed class RenderEngineInterop
 	internal static extern string GetVersion();
 
 	[DllImport("D3GDLL2.dll", EntryPoint = "D3GTranslateObject", CharSet = CharSet.Ansi)]
-	internal static extern void TranslateObject(IntPtr p0, float p1, float p2, float p3);
+	internal static extern void TranslateObject(IntPtr handle, float x, float y, float z);
 
 	[DllImport("D3GDLL2.dll", EntryPoint = "D3GRotateObject", CharSet = CharSet.Ansi)]
-	internal static extern void RotateObject(IntPtr p0, float p1, Axis p2, float p3, float p4, float p5, [MarshalAs(UnmanagedType.U1)] bool p6);
+	internal static extern void RotateObject(IntPtr handle, float angle, Axis axis, float p3, float p4, float p5, [MarshalAs(UnmanagedType.U1)] bool p6);
 
 	[DllImport("D3GDLL2.dll", EntryPoint = "D3GGetCameraPosition", CharSet = CharSet.Ansi)]
 	internal static extern void GetCameraPosition(out float p0, out float p1, out float p2);
@@ -395,16 +394,16 @@ public sealed class RenderEngineInterop
 	internal static extern void GetEffectData(IntPtr p0, out float p1, out float p2, out float p3, out float p4, out float p5, out float p6);
 
 	[DllImport("D3GDLL2.dll", EntryPoint = "D3GGetObjectPosition", CharSet = CharSet.Ansi)]
-	internal static extern void GetObjectPosition(IntPtr p0, out float p1, out float p2, out float p3);
+	internal static extern void GetObjectPosition(IntPtr handle, out float x, out float y, out float z);
 
 	[DllImport("D3GDLL2.dll", EntryPoint = "D3GGetObjectRotation", CharSet = CharSet.Ansi)]
-	internal static extern void GetObjectRotation(IntPtr p0, out float p1, out float p2, out float p3);
+	internal static extern void GetObjectRotation(IntPtr handle, out float x, out float y, out float z);
 
 	[DllImport("D3GDLL2.dll", EntryPoint = "D3GSetObjectPosition", CharSet = CharSet.Ansi)]
-	internal static extern void SetObjectPosition(IntPtr p0, float p1, float p2, float p3);
+	internal static extern void SetObjectPosition(IntPtr handle, float x, float y, float z);
 
 	[DllImport("D3GDLL2.dll", EntryPoint = "D3GSetObjectRotation", CharSet = CharSet.Ansi)]
-	internal static extern void SetObjectRotation(IntPtr p0, float p1, float p2, float p3);
+	internal static extern void SetObjectRotation(IntPtr handle, float x, float y, float z);
 
 	[DllImport("D3GDLL2.dll", EntryPoint = "D3GScaleObject", CharSet = CharSet.Ansi)]
 	internal static extern void ScaleObject(IntPtr p0, float p1, float p2, float p3);
