@@ -35,23 +35,23 @@ public sealed class WaitPanel : UserControl
         base.SuspendLayout();
         this.StatusLabel.AutoSize = true;
         this.StatusLabel.BackColor = Color.Transparent;
-        this.StatusLabel.Location = new Point(0x89, 0x17);
+        this.StatusLabel.Location = new Point(137, 23);
         this.StatusLabel.Name = "Label1";
         this.StatusLabel.Size = new Size(0, 13);
         this.StatusLabel.TabIndex = 5;
-        this.LoadingBar.Location = new Point(6, 0x3b);
+        this.LoadingBar.Location = new Point(6, 59);
         this.LoadingBar.MarqueeAnimationSpeed = 500;
-        this.LoadingBar.Maximum = 0x1f;
+        this.LoadingBar.Maximum = 31;
         this.LoadingBar.Name = "ProgressBar1";
-        this.LoadingBar.Size = new Size(0x156, 0x17);
+        this.LoadingBar.Size = new Size(342, 23);
         this.LoadingBar.Step = 1;
         this.LoadingBar.Style = ProgressBarStyle.Marquee;
         this.LoadingBar.TabIndex = 4;
         this.Label2.AutoSize = true;
         this.Label2.BackColor = Color.Transparent;
-        this.Label2.Location = new Point(0x19, 0x17);
+        this.Label2.Location = new Point(25, 23);
         this.Label2.Name = "Label2";
-        this.Label2.Size = new Size(0x70, 13);
+        this.Label2.Size = new Size(112, 13);
         this.Label2.TabIndex = 3;
         this.Label2.Text = "Refreshing Tags...";
         base.AutoScaleDimensions = new SizeF(6f, 13f);
@@ -64,7 +64,7 @@ public sealed class WaitPanel : UserControl
         base.Controls.Add(this.LoadingBar);
         base.Controls.Add(this.Label2);
         base.Name = "SpinningRefresher";
-        base.Size = new Size(0x162, 0x83);
+        base.Size = new Size(354, 131);
         base.ResumeLayout(false);
         base.PerformLayout();
     }

@@ -39,13 +39,13 @@ public sealed class HeaderForm : Form
         this.ruler.SetVisibleTicks(80);
         this.ruler.MinimumSize = new Size(2, 60);
         this.ruler.Name = "ticklishText1";
-        this.ruler.Size = new Size(0x282, 0x3c);
+        this.ruler.Size = new Size(642, 60);
         this.ruler.TabIndex = 0;
         this.AutoScaleDimensions = new SizeF(6f, 13f);
         this.AutoScaleMode = AutoScaleMode.Font;
         this.BackColor = SystemColors.ControlDark;
         this.BackgroundImageLayout = ImageLayout.None;
-        this.ClientSize = new Size(0x29a, 0x40);
+        this.ClientSize = new Size(666, 64);
         base.ControlBox = false;
         base.Controls.Add(this.ruler);
         base.FormBorderStyle = FormBorderStyle.SizableToolWindow;
